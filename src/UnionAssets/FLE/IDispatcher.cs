@@ -1,0 +1,36 @@
+using UnityEngine;
+
+
+namespace UnionAssets.FLE {
+	/// <summary>
+	/// Listeners are keyed either by string name or by int ID, with or without event data. The
+	/// dispatch and dispatchEvent methods offer matching overloads for each key type.
+	/// </summary>
+	public interface IDispatcher {
+		void addEventListener (string eventName, EventHandlerFunction handler);
+		void addEventListener (int eventID, EventHandlerFunction handler);
+
+		void addEventListener (string eventName, DataEventHandlerFunction handler);
+		void addEventListener (int eventID, DataEventHandlerFunction handler);
+		
+		void removeEventListener (string eventName, EventHandlerFunction handler);
+		void removeEventListener (int eventID, EventHandlerFunction handler);
+
+		void removeEventListener (string eventName, DataEventHandlerFunction handler);
+		void removeEventListener (int eventID, DataEventHandlerFunction handler);
+
+		void dispatchEvent (int eventID);
+		void dispatchEvent (int eventID, object data);
+		void dispatchEvent (string eventName);
+		void dispatchEvent (string eventName, object data);
+
+		void dispatch (int eventID);
+		void dispatch (int eventID, object data);
+		void dispatch (string eventName);
+		void dispatch (string eventName, object data);
+
+		void clearEvents ();
+		
+	}
+	
+}

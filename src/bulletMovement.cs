@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class bulletMovement : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+		if (Singleton<GameManager>.Instance.isGameOver) {
+			return;
+		}
+
+		if (PlayerPrefs.GetString ("MAINDONE") == "no") {
+			return;
+		}
+		
+		// Moves enviormentSpeed units along negative local Z each frame; paused on game over.
+		transform.Translate(0, 0, -Singleton<GameManager>.Instance.enviormentSpeed);
+	}
+}
