@@ -119,7 +119,7 @@ public class SmartIAPListener : MonoBehaviour
  + "\n}\n");
         }
 
- if (receipt.sku == "com.stick.ladoo")
+ if (receipt.sku == "dorlarel.ladoo.stick")
         {
            int increasedLadoo = 500000;
             PlayerPrefs.SetInt("totalLadoo", PlayerPrefs.GetInt("totalLadoo") + increasedLadoo);
@@ -136,7 +136,7 @@ public class SmartIAPListener : MonoBehaviour
 
         }
 
-        else if (receipt.sku == "com.box.ladoo")
+        else if (receipt.sku == "dorlarel.ladoo.box")
         {
             int increasedLadoo = 2000000;
             PlayerPrefs.SetInt("totalLadoo", PlayerPrefs.GetInt("totalLadoo") + increasedLadoo);

@@ -279,6 +279,7 @@ public class buttonEvents : MonoBehaviour   {
 		if(PlayerPrefs.GetInt("bulletsNumber") <= 0) {
 			bulletButton.SetActive(false);
 		}
+		StartCoroutine(waitSaveMe());
 	}
 	public GameObject bulletButton;
 	public Text bulletCount;

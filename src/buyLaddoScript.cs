@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Shop row for the ghee upgrade. It has six levels, saved in GheeUpgradeLevel, and each level is
-/// paid for in sweets from ladduCount.
+/// paid for in sweets from totalLadoo.
 /// </summary>
 public class buyLaddoScript : MonoBehaviour {
 
@@ -30,7 +30,7 @@ public class buyLaddoScript : MonoBehaviour {
 
 
 	void Start () {
-		ladduCount = PlayerPrefs.GetInt ("ladduCount");
+		ladduCount = PlayerPrefs.GetInt ("totalLadoo");
 		// Shows the price of the next level as last saved.
 		valueText.text = PlayerPrefs.GetInt("gheeCost").ToString();
 		valueTex2.text = PlayerPrefs.GetInt("gheeCost").ToString();
@@ -46,14 +46,14 @@ public class buyLaddoScript : MonoBehaviour {
 	/// </summary>
 	public void lassiBuyClicked() {
 		print ("LASSI CLCIKED");
-		ladduCount = PlayerPrefs.GetInt ("ladduCount");
+		ladduCount = PlayerPrefs.GetInt ("totalLadoo");
 		int lassiUpgrade = PlayerPrefs.GetInt("GheeUpgradeLevel");
 		print ("===== " + lassiUpgrade);
 		if (lassiUpgrade == 0) {
 			if (ladduCount >= 1500) {
 				// For example, 2000 sweets buy level 1 and leave 500.
 				ladduCount = ladduCount - 1500;
-				PlayerPrefs.SetInt("ladduCount", ladduCount);
+				PlayerPrefs.SetInt("totalLadoo", ladduCount);
 				PlayerPrefs.SetInt("GheeUpgradeLevel", 1);
 				ladduCountText.text = ladduCount.ToString();
 				PlayerPrefs.SetInt("gheeCost", 3500);
@@ -69,7 +69,7 @@ public class buyLaddoScript : MonoBehaviour {
 		} else if (lassiUpgrade == 1) {
 			if (ladduCount >= 3500) {
 				ladduCount = ladduCount - 3500;
-				PlayerPrefs.SetInt("ladduCount", ladduCount);
+				PlayerPrefs.SetInt("totalLadoo", ladduCount);
 				PlayerPrefs.SetInt("GheeUpgradeLevel", 2);
 				ladduCountText.text = ladduCount.ToString();
 				PlayerPrefs.SetInt("gheeCost", 5500);
@@ -85,7 +85,7 @@ public class buyLaddoScript : MonoBehaviour {
 		} else if (lassiUpgrade == 2) {
 			if (ladduCount >= 5500) {
 				ladduCount = ladduCount - 5500;
-				PlayerPrefs.SetInt("ladduCount", ladduCount);
+				PlayerPrefs.SetInt("totalLadoo", ladduCount);
 				PlayerPrefs.SetInt("GheeUpgradeLevel", 3);
 				ladduCountText.text = ladduCount.ToString();
 				PlayerPrefs.SetInt("gheeCost", 9500);
@@ -102,7 +102,7 @@ public class buyLaddoScript : MonoBehaviour {
 		} else if (lassiUpgrade == 3) {
 			if (ladduCount >= 9500) {
 				ladduCount = ladduCount - 9500;
-				PlayerPrefs.SetInt("ladduCount", ladduCount);
+				PlayerPrefs.SetInt("totalLadoo", ladduCount);
 				PlayerPrefs.SetInt("GheeUpgradeLevel", 4);
 				ladduCountText.text = ladduCount.ToString();
 				PlayerPrefs.SetInt("gheeCost", 14500);
@@ -119,7 +119,7 @@ public class buyLaddoScript : MonoBehaviour {
 		} else if (lassiUpgrade == 4) {
 			if (ladduCount >= 14500) {
 				ladduCount = ladduCount - 14500;
-				PlayerPrefs.SetInt("ladduCount", ladduCount);
+				PlayerPrefs.SetInt("totalLadoo", ladduCount);
 				PlayerPrefs.SetInt("GheeUpgradeLevel", 5);
 				ladduCountText.text = ladduCount.ToString();
 				PlayerPrefs.SetInt("gheeCost", 19500);
@@ -135,7 +135,7 @@ public class buyLaddoScript : MonoBehaviour {
 		}else if (lassiUpgrade == 5) {
 			if (ladduCount >= 19500) {
 				ladduCount = ladduCount - 19500;
-				PlayerPrefs.SetInt("ladduCount", ladduCount);
+				PlayerPrefs.SetInt("totalLadoo", ladduCount);
 				PlayerPrefs.SetInt("GheeUpgradeLevel", 6);
 				ladduCountText.text = ladduCount.ToString();
 				// At the last level there is no next price, so the labels read Upgraded.

@@ -20,8 +20,8 @@ public class buyLadoo : MonoBehaviour {
 		// iapDone is polled each frame. "yes" refreshes the counts once and "failed" shows the
 		// popup once. Both reset it to "no".
 		if (PlayerPrefs.GetString ("iapDone") == "yes") {
-			laddooCountText.text = PlayerPrefs.GetString("totalLadoo");
-			pranthaCountText.text = PlayerPrefs.GetString("pranthaCount");
+			laddooCountText.text = PlayerPrefs.GetInt("totalLadoo").ToString();
+			pranthaCountText.text = PlayerPrefs.GetInt("pranthaCount").ToString();
 			PlayerPrefs.SetString("iapDone", "no");
 		}
 		if (PlayerPrefs.GetString ("iapDone") == "failed") {

@@ -20,6 +20,7 @@ public class purchaseScript : MonoBehaviour {
 	public void lassiBuyClicked()
 	{
 		print("LASSI CLCIKED");
+		ladduCount = PlayerPrefs.GetInt("totalLadoo");
 		int newBulletCount = PlayerPrefs.GetInt("bulletsNumber");
 		if(ladduCount >=1000)
 		{

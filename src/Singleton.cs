@@ -1,0 +1,24 @@
+using UnityEngine;
+
+/// <summary>
+/// Base of the game's managers. Instance finds the one T in the scene, or makes an object with T
+/// that survives scene loads.
+/// </summary>
+public class Singleton<T> : MonoBehaviour where T : MonoBehaviour {
+
+	private static T _instance;
+
+	public static T Instance {
+		get {
+			if (_instance == null) {
+				_instance = (T) FindObjectOfType (typeof(T));
+				if (_instance == null) {
+					GameObject singleton = new GameObject (typeof(T).Name);
+					_instance = singleton.AddComponent<T> ();
+					DontDestroyOnLoad (singleton);
+				}
+			}
+			return _instance;
+		}
+	}
+}
