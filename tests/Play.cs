@@ -1,0 +1,41 @@
+// What every test starts from: the engine is one per process, so tests run one at a time, each
+// from a fresh scene and empty PlayerPrefs, with the game's printed lines kept for reading.
+using System.IO;
+using System.Reflection;
+using StandIn;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class Play
+{
+	readonly StringWriter log = new StringWriter();
+
+	protected Play()
+	{
+		Engine.Log = log;
+		// The listener's "one per run" flag: each test is a new run of the game.
+		typeof(SmartIAPListener).GetField("_instanceFound", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+	}
+
+	protected string Log { get { return log.ToString(); } }
+
+	protected static void Start(string scene) { Game.Start(scene, 1); }
+
+	protected static void Do(params string[] lines)
+	{
+		foreach (string line in lines) Game.Do(line);
+	}
+
+	// Opens a scene again, as the game does on its next visit, with the saved data as it is now.
+	protected static void Reopen(string scene)
+	{
+		Application.LoadLevel(scene);
+		Game.Run(2 * Engine.FrameTime);
+	}
+
+	protected static string Text(string name) { return Game.Find(name).GetComponent<Text>().text; }
+	protected static bool Shown(string name) { return Game.Find(name).activeInHierarchy; }
+}
