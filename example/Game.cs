@@ -133,6 +133,7 @@ public static class Game
 			if (type != typeof(GameObject) && !typeof(Component).IsAssignableFrom(type)) continue;
 			GameObject blank = new GameObject(prefix + field.Name);
 			blank.transform.parent = parent;
+			blank.transform.localPosition = Vector3.zero;
 			field.SetValue(script, type == typeof(GameObject) ? blank : type == typeof(Transform) ? blank.transform : (object)blank.AddComponent(type));
 		}
 	}

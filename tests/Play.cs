@@ -36,6 +36,25 @@ public abstract class Play
 		Game.Run(2 * Engine.FrameTime);
 	}
 
+	// Runs frames until the condition holds, at most the given seconds; says whether it held.
+	protected static bool WaitFor(System.Func<bool> condition, float seconds)
+	{
+		for (int i = 0; i < seconds * 60; i++)
+		{
+			if (condition()) return true;
+			Engine.Frame();
+		}
+		return condition();
+	}
+
+	// The main menu's tap to play, until the camera's turn ends and the run is on.
+	protected static void TapToPlay()
+	{
+		Start("GameScene");
+		Do("click buttonEvents.hide_MainMenu_Elements");
+		Assert.True(WaitFor(() => PlayerPrefs.GetString("MAINDONE") == "yes", 2));
+	}
+
 	protected static string Text(string name) { return Game.Find(name).GetComponent<Text>().text; }
 	protected static bool Shown(string name) { return Game.Find(name).activeInHierarchy; }
 }
