@@ -51,7 +51,7 @@ public static class Game
 				default: Debug.Log("unknown command: " + word[0]); break;
 			}
 		}
-		catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is ArgumentException || e is NullReferenceException)
+		catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is ArgumentException || e is NullReferenceException || e is InvalidOperationException)
 		{
 			Debug.Log("cannot do '" + line.Trim() + "': " + e.Message);
 		}

@@ -12,6 +12,36 @@ public static class Scenes
 		Engine.AddScene("splash", Splash);
 		Engine.AddScene("GameScene", GameScene);
 		Engine.AddScene("shopScene", Shop);
+		Engine.AddScene("competetionInfo", () => Screen<competetionInfo>("competetionInfo"));
+		Engine.AddScene("Disclaimr", () => Screen<disclaimerScript>("disclaimer"));
+		Engine.AddScene("loginScene", Login);
+		Engine.AddScene("registerScene", RegisterScene);
+		Engine.AddScene("highScore", () => Screen<leaderBoardScript>("leaderBoard"));
+	}
+
+	// A screen of the competition: its script, with a sound source, on one object.
+	static T Screen<T>(string name) where T : Component
+	{
+		T script = Add<T>(name);
+		script.gameObject.AddComponent<AudioSource>();
+		Game.FillAll();
+		return script;
+	}
+
+	static void Login()
+	{
+		login script = Add<login>("login");
+		script.emptyData = Obj("emptyData", script.transform, "Untagged", false);
+		script.checkPopUp = Obj("checkPopUp", script.transform, "Untagged", false);
+		Game.FillAll();
+	}
+
+	static void RegisterScene()
+	{
+		registerScript script = Add<registerScript>("register");
+		script.gameObject.AddComponent<AudioSource>();
+		script.checkPopUp = Obj("checkPopUp", script.transform, "Untagged", false);
+		Game.FillAll();
 	}
 
 	static GameObject Obj(string name, Transform parent = null, string tag = "Untagged", bool active = true)

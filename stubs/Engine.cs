@@ -96,6 +96,7 @@ namespace StandIn
 			building = false;
 			foreach (GameObject go in objects.GetRange(first, objects.Count - first))
 				if (go.activeInHierarchy) Activated(go, true);
+			StartAll();
 		}
 
 		public static void Frame()
@@ -103,10 +104,7 @@ namespace StandIn
 			frameCount++;
 			Time.deltaTime = FrameTime * Time.timeScale;
 			Time.time += Time.deltaTime;
-			List<MonoBehaviour> fresh;
-			while ((fresh = Behaviours(b => !b.started)).Count > 0)
-				foreach (MonoBehaviour b in fresh)
-					if (!b.started && Live(b)) { b.started = true; Call(b, "Start"); }
+			StartAll();
 			foreach (MonoBehaviour b in Behaviours(b => b.started))
 				if (Live(b)) Call(b, "Update");
 			foreach (Routine r in routines.ToArray()) r.Step();
@@ -125,6 +123,14 @@ namespace StandIn
 		}
 
 		internal static void LoadLevel(string name) { pendingLevel = name; }
+
+		static void StartAll()
+		{
+			List<MonoBehaviour> fresh;
+			while ((fresh = Behaviours(b => !b.started)).Count > 0)
+				foreach (MonoBehaviour b in fresh)
+					if (!b.started && Live(b)) { b.started = true; Call(b, "Start"); }
+		}
 
 		static bool Live(MonoBehaviour b) { return !b.destroyed && b.enabled && b.gameObject.activeInHierarchy; }
 
@@ -304,6 +310,8 @@ namespace StandIn
 			public void Step()
 			{
 				if (owner == null || !owner.gameObject.activeInHierarchy) { routines.Remove(this); return; }
+				// A frame lasts its real time while a download is on, as on a device.
+				if (download != null) download.Wait(FrameTime);
 				if (frame == frameCount || Time.time < resumeAt || (download != null && !download.isDone)) return;
 				Advance();
 			}

@@ -159,7 +159,7 @@ namespace UnityEngine
 	// scheme and host of the address; without it there is no connection.
 	public class WWW
 	{
-		static readonly HttpClient client = new HttpClient();
+		static readonly HttpClient client = new HttpClient(new HttpClientHandler { UseProxy = false });
 		readonly Task<string[]> answer;
 
 		internal static string Server
@@ -190,6 +190,7 @@ namespace UnityEngine
 		}
 
 		public bool isDone { get { return answer.IsCompleted; } }
+		internal void Wait(float seconds) { answer.Wait(TimeSpan.FromSeconds(seconds)); }
 		public string text { get { return isDone ? answer.Result[0] : ""; } }
 		public string data { get { return text; } }
 		public string error { get { return isDone ? answer.Result[1] : null; } }

@@ -16,6 +16,7 @@ public abstract class Play
 	protected Play()
 	{
 		Engine.Log = log;
+		System.Environment.SetEnvironmentVariable("GAME_SERVER", null);
 		// The listener's "one per run" flag: each test is a new run of the game.
 		typeof(SmartIAPListener).GetField("_instanceFound", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
 	}
@@ -33,7 +34,7 @@ public abstract class Play
 	protected static void Reopen(string scene)
 	{
 		Application.LoadLevel(scene);
-		Game.Run(2 * Engine.FrameTime);
+		Game.Run(0);
 	}
 
 	// Runs frames until the condition holds, at most the given seconds; says whether it held.
