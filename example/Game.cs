@@ -38,10 +38,10 @@ public static class Game
 				case "click": Click(word[1], word.Length > 2 ? word[2] : null); break;
 				case "type": Find(word[1]).GetComponent<InputField>().text = word.Length > 2 ? word[2] : ""; break;
 				case "key":
-					KeyCode key = Enum.Parse<KeyCode>(word[1]);
-					Engine.HoldKey(key, true);
+					KeyCode[] keys = word[1].Split('+').Select(Enum.Parse<KeyCode>).ToArray();
+					foreach (KeyCode key in keys) Engine.HoldKey(key, true);
 					Run(word.Length > 2 ? Number(word[2]) : 0);
-					Engine.HoldKey(key, false);
+					foreach (KeyCode key in keys) Engine.HoldKey(key, false);
 					return;
 				case "mouse": Engine.Click(new Vector3(Number(word[1]), Number(word[2]), 0)); break;
 				case "wait": seconds = Number(word[1]); break;

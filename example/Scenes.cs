@@ -17,6 +17,7 @@ public static class Scenes
 		Engine.AddScene("loginScene", Login);
 		Engine.AddScene("registerScene", RegisterScene);
 		Engine.AddScene("highScore", () => Screen<leaderBoardScript>("leaderBoard"));
+		Engine.AddScene("C#", Samples);
 	}
 
 	// A screen of the competition: its script, with a sound source, on one object.
@@ -307,6 +308,30 @@ public static class Scenes
 		Box(spawner.junction, 0.2f, 0.1f, 0.4f);
 		foreach (string city in new[] { "amr", "kapu", "jal", "phg", "banga", "nawan", "balac", "ropar", "mohali", "chd" })
 			Set(spawner, city, At(Obj(city), 1, 0, 3));
+		Game.FillAll();
+	}
+
+	// The sample scripts: the camera fade, the bomb lob, a unit to walk and the older main menu.
+	static void Samples()
+	{
+		GameObject camera = At(Obj("Main Camera", null, "MainCamera"), 0, 3, -6);
+		camera.AddComponent<Camera>();
+		camera.AddComponent<SimpleCameraFade>();
+		Box(At(Obj("ground"), 0, -0.1f, 0), 20, 0.2f, 20);
+		AccurateLob lob = At(Obj("lobber"), 0, 1, -4).AddComponent<AccurateLob>();
+		lob.target = Obj("target").transform;
+		lob.bomb = At(Obj("Bomb"), 0, 1, -4);
+		lob.bomb.AddComponent<Bomb>();
+		Engine.MakePrefab(lob.bomb);
+		GameObject unit = At(Obj("unit"), 3, 1, 0);
+		unit.AddComponent<CharacterController>();
+		unit.AddComponent<UnitPlayer>();
+
+		Add<MainMenu>("mainMenu");
+		foreach (string tag in new[] { "sharefb", "likefb", "shareleader", "tapplay", "soundoff", "soundon", "resume", "pause" })
+			Btn(tag, null, tag);
+		Label("gameScoreText", null, "0", "gameScoreText");
+		Obj("gamePlayer", null, "Player");
 		Game.FillAll();
 	}
 }

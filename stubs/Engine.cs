@@ -75,6 +75,7 @@ namespace StandIn
 			keys.Clear();
 			keysDown.Clear();
 			mouseDown = false;
+			mouse = lastMouse = Vector3.zero;
 			pendingLevel = null;
 			loadedLevel = null;
 			random = new System.Random(seed);
