@@ -15,7 +15,7 @@ namespace UnityEngine
 		public static float timeScale = 1;
 	}
 
-	public enum KeyCode { None, Space, LeftShift, RightShift, LeftArrow, RightArrow, UpArrow, DownArrow, A, D, S, W }
+	public enum KeyCode { Space, LeftShift, RightShift, LeftArrow, RightArrow, UpArrow, DownArrow, A, D, S, W }
 
 	public static class Input
 	{
@@ -81,7 +81,7 @@ namespace UnityEngine
 		public const int NeverSleep = -1;
 	}
 
-	public enum AndroidActivityIndicatorStyle { DontShow = -1, Large = 0 }
+	public enum AndroidActivityIndicatorStyle { Large }
 	public enum TouchScreenKeyboardType { Default, NumberPad = 4 }
 
 	public static class Handheld
@@ -106,9 +106,8 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public bool isPlaying;
-		public void Play() { isPlaying = true; Debug.Log("[sound] play " + (clip == null ? name : clip.name)); }
-		public void Stop() { isPlaying = false; }
+		public void Play() { Debug.Log("[sound] play " + (clip == null ? name : clip.name)); }
+		public void Stop() { }
 		public void PlayOneShot(AudioClip clip) { PlayOneShot(clip, 1); }
 		public void PlayOneShot(AudioClip clip, float volumeScale) { Debug.Log("[sound] " + (clip == null ? "(none)" : clip.name)); }
 	}
