@@ -83,7 +83,8 @@ public class ShopTests : Play
 	public void ABulletCostsAThousandLaddus()
 	{
 		Start("shopScene");
-		Do("prefs totalLadoo 1500", "click shopScript.purchaseClicked", "click purchaseScript.lassiBuyClicked");
+		Do("prefs totalLadoo 3000", "click shopScript.purchaseClicked", "click shopScript.upgradeClicked",
+			"click upgradeScript.lassiBuyClicked", "click shopScript.purchaseClicked", "click purchaseScript.lassiBuyClicked");
 		Assert.Equal(1, PlayerPrefs.GetInt("bulletsNumber"));
 		Assert.Equal(500, PlayerPrefs.GetInt("totalLadoo"));
 		Assert.Equal("You have: 1", Text("bulletCountText"));
