@@ -45,6 +45,9 @@ public class GameSceneTests : Play
 		Assert.True(Shown("scoreBanner"));
 		Assert.Equal(700, PlayerPrefs.GetInt("totalLadoo"));
 		Assert.Equal("no", PlayerPrefs.GetString("isPlayClicked"));
+		Do("click buttonEvents.shopClicked");
+		Assert.Equal("shopScene", Engine.Levels[Application.loadedLevel]);
+		Assert.Equal("700", Text("laddooCount"));
 	}
 
 	[Fact]

@@ -87,6 +87,7 @@ public class SampleSceneTests : Play
 
 		Do("click MainMenu.soundOff soundoff");
 		Assert.Equal(0, AudioListener.volume);
+		Assert.False(Shown("soundoff"));
 		Do("click MainMenu.soundOn soundon");
 		Assert.Equal(1, AudioListener.volume);
 		Assert.True(Shown("soundon"));

@@ -30,6 +30,8 @@ public class ShopTests : Play
 		Do("click shopScript.upgradeClicked");
 		Assert.True(Shown("upgradePanel"));
 		Assert.Equal(Color.white, Game.Find("buyTab").GetComponent<Image>().color);
+		Do("click shopScript.buyMenu");
+		Assert.Equal("GameScene", StandIn.Engine.Levels[Application.loadedLevel]);
 	}
 
 	[Fact]
