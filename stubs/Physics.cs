@@ -8,13 +8,12 @@ namespace UnityEngine
 	{
 		public bool enabled = true;
 		public bool isTrigger;
-		public Vector3 center;
 
 		internal virtual Vector3 Extents() { return Vector3.zero; }
 
 		public Bounds bounds
 		{
-			get { return new Bounds(transform.position + transform.rotation * center, Extents() * 2); }
+			get { return new Bounds(transform.position, Extents() * 2); }
 		}
 	}
 
@@ -98,7 +97,7 @@ namespace UnityEngine
 
 	public class Camera : Behaviour
 	{
-		public float fieldOfView = 60f;
+		const float fieldOfView = 60f;
 
 		public static Camera main
 		{
