@@ -267,12 +267,13 @@ namespace StandIn
 		static void Contacts()
 		{
 			List<Collider> all = Colliders();
+			Bounds[] box = all.ConvertAll(c => c.bounds).ToArray();
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < all.Count; i++)
 				for (int j = i + 1; j < all.Count; j++)
 				{
 					Collider a = all[i], b = all[j];
-					if (a.gameObject == b.gameObject || !(a.isTrigger || b.isTrigger) || !a.bounds.Intersects(b.bounds)) continue;
+					if (a.gameObject == b.gameObject || !(a.isTrigger || b.isTrigger) || !box[i].Intersects(box[j])) continue;
 					now.Add((a, b));
 					if (contacts.Contains((a, b))) continue;
 					foreach (Component c in a.gameObject.components.ToArray()) if (c is MonoBehaviour) Call(c, "OnTriggerEnter", b);

@@ -81,7 +81,7 @@ namespace UnityEngine
 		public T GetComponent<T>() where T : class
 		{
 			foreach (Component c in components)
-				if (c is T && !c.destroyed) return c as T;
+				if (c is T) return c as T;
 			return null;
 		}
 
