@@ -18,7 +18,8 @@ public class iTween : MonoBehaviour
 	Hashtable args;
 	Func<Action<float>> prepare;
 	Action<float> apply;
-	float elapsed;
+	float elapsed, delay, time;
+	EaseType ease;
 	bool done;
 
 	public static Hashtable Hash(params object[] args)
@@ -112,6 +113,10 @@ public class iTween : MonoBehaviour
 		tween.kind = kind;
 		tween.args = args;
 		tween.prepare = prepare;
+		tween.delay = Number(args, "delay", 0);
+		tween.time = Number(args, "time", 1);
+		object named = args["easetype"];
+		tween.ease = named is EaseType ? (EaseType)named : named is string ? (EaseType)Enum.Parse(typeof(EaseType), (string)named) : EaseType.linear;
 	}
 
 	static bool Same(Hashtable a, Hashtable b)
@@ -126,7 +131,6 @@ public class iTween : MonoBehaviour
 	{
 		if (done) return;
 		elapsed += Time.deltaTime;
-		float delay = Number(args, "delay", 0), time = Number(args, "time", 1);
 		if (elapsed < delay) return;
 		if (apply == null) apply = prepare();
 		float t = time <= 0 ? 1 : Mathf.Clamp01((elapsed - delay) / time);
@@ -140,8 +144,6 @@ public class iTween : MonoBehaviour
 
 	float Ease(float t)
 	{
-		object named = args["easetype"];
-		EaseType ease = named is EaseType ? (EaseType)named : named is string ? (EaseType)Enum.Parse(typeof(EaseType), (string)named) : EaseType.linear;
 		switch (ease)
 		{
 			case EaseType.easeInOutCubic:

@@ -27,8 +27,6 @@ public class CompetitionTests : Play, IDisposable
 
 	public void Dispose() { server.Dispose(); }
 
-	static string Scene() { return Engine.Levels[Application.loadedLevel]; }
-
 	// Another player, registering from another phone.
 	void Register(string name, int score)
 	{

@@ -22,7 +22,7 @@ public class GameSceneTests : Play
 		Do("wait 4.3");
 		Assert.Equal(0, Application.loadedLevel);
 		Do("wait 0.2");
-		Assert.Equal("GameScene", Engine.Levels[Application.loadedLevel]);
+		Assert.Equal("GameScene", Scene());
 		Assert.True(Shown("tapToPlay"));
 	}
 
@@ -46,7 +46,7 @@ public class GameSceneTests : Play
 		Assert.Equal(700, PlayerPrefs.GetInt("totalLadoo"));
 		Assert.Equal("no", PlayerPrefs.GetString("isPlayClicked"));
 		Do("click buttonEvents.shopClicked");
-		Assert.Equal("shopScene", Engine.Levels[Application.loadedLevel]);
+		Assert.Equal("shopScene", Scene());
 		Assert.Equal("700", Text("laddooCount"));
 	}
 
@@ -278,7 +278,7 @@ public class GameSceneTests : Play
 	{
 		PlayToGameOver();
 		Do("wait 2.1", "click gameOverScript." + button, "wait 0");
-		Assert.Equal(scene, Engine.Levels[Application.loadedLevel]);
+		Assert.Equal(scene, Scene());
 		if (button == "homeClicked") Assert.True(Shown("tapToPlay"));
 		if (button == "playClicked") Assert.True(WaitFor(() => PlayerPrefs.GetString("MAINDONE") == "yes", 1.2f));
 		if (button == "upgradeClicked") Assert.True(Shown("upgradePanel"));

@@ -56,6 +56,9 @@ public abstract class Play
 		Assert.True(WaitFor(() => PlayerPrefs.GetString("MAINDONE") == "yes", 2));
 	}
 
+	// The name of the scene now loaded.
+	protected static string Scene() { return Engine.Levels[Application.loadedLevel]; }
+
 	protected static string Text(string name) { return Game.Find(name).GetComponent<Text>().text; }
 	protected static bool Shown(string name) { return Game.Find(name).activeInHierarchy; }
 }

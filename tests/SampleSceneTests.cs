@@ -22,7 +22,7 @@ public class SampleSceneTests : Play
 		Do("mouse 400 300", "wait 0.5");
 		Assert.InRange(Fade(), 0.4f, 0.6f);
 		Assert.True(WaitFor(() => Log.Split("chak de").Length == 3, 0.6f));
-		Assert.Equal("C#", Engine.Levels[Application.loadedLevel]);
+		Assert.Equal("C#", Scene());
 		Do("wait 0");
 		Assert.True(Fade() > 0.9f);
 	}

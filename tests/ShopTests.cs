@@ -31,7 +31,7 @@ public class ShopTests : Play
 		Assert.True(Shown("upgradePanel"));
 		Assert.Equal(Color.white, Game.Find("buyTab").GetComponent<Image>().color);
 		Do("click shopScript.buyMenu");
-		Assert.Equal("GameScene", StandIn.Engine.Levels[Application.loadedLevel]);
+		Assert.Equal("GameScene", Scene());
 	}
 
 	[Fact]
