@@ -31,9 +31,13 @@ public class buyLaddoScript : MonoBehaviour {
 
 	void Start () {
 		ladduCount = PlayerPrefs.GetInt ("totalLadoo");
-		// Shows the price of the next level as last saved.
+		// Shows the price of the next level as last saved, or Upgraded at the last level.
 		valueText.text = PlayerPrefs.GetInt("gheeCost").ToString();
 		valueTex2.text = PlayerPrefs.GetInt("gheeCost").ToString();
+		if (PlayerPrefs.GetInt("GheeUpgradeLevel") == 6) {
+			valueText.text = "Upgraded   ";
+			valueTex2.text = "Upgraded   ";
+		}
 	}
 	
 	// Update is called once per frame

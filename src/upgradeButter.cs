@@ -17,6 +17,10 @@ public class upgradeButter : MonoBehaviour {
 		ladduCount = PlayerPrefs.GetInt("totalLadoo");
 		valueText.text = PlayerPrefs.GetInt("butterCost").ToString();
 		valueTex2.text = PlayerPrefs.GetInt("butterCost").ToString();
+		if(PlayerPrefs.GetInt("ButterUpgradeLevel") == 6) {
+			valueText.text = "Upgraded";
+			valueTex2.text = "Upgraded";
+		}
 
 	}
 	

@@ -32,6 +32,10 @@ public class upgradeGurr : MonoBehaviour {
 					ladduCount = PlayerPrefs.GetInt ("totalLadoo");
 					valueText.text = PlayerPrefs.GetInt ("gurrCost").ToString ();
 					valueTex2.text = PlayerPrefs.GetInt ("gurrCost").ToString ();
+					if (PlayerPrefs.GetInt ("GurrUpgradeLevel") == 6) {
+						valueText.text = "Upgraded";
+						valueTex2.text = "Upgraded";
+					}
 	}
 	// Update is called once per frame
 	void Update() {
@@ -169,7 +173,7 @@ public class upgradeGurr : MonoBehaviour {
                 PlayerPrefs.SetInt("GurrUpgradeLevel", 6);
 
 				ladduCountText.text = ladduCount.ToString ();
-				PlayerPrefs.SetInt("gurrCost",14500);
+				PlayerPrefs.SetInt("gurrCost",19500);
 				valueText.text = "Upgraded";
 				valueTex2.text = "Upgraded";
 

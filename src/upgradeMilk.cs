@@ -32,6 +32,10 @@ public class upgradeMilk : MonoBehaviour {
 					ladduCount = PlayerPrefs.GetInt ("totalLadoo");
 					valueText.text = PlayerPrefs.GetInt ("milkCost").ToString ();
 					valueTex2.text = PlayerPrefs.GetInt ("milkCost").ToString ();
+					if (PlayerPrefs.GetInt ("MilkUpgradeLevel") == 6) {
+						valueText.text = "Upgraded";
+						valueTex2.text = "Upgraded";
+					}
 	}
 	// Update is called once per frame
 	void Update() {

@@ -34,6 +34,10 @@ public class upgradeScript : MonoBehaviour {
 		ladduCount = PlayerPrefs.GetInt ("totalLadoo");
 		valueText.text = PlayerPrefs.GetInt ("lassiCost").ToString ();
 		valueTex2.text = PlayerPrefs.GetInt ("lassiCost").ToString ();
+		if (PlayerPrefs.GetInt ("LassiUpgradeLevel") == 6) {
+			valueText.text = "Upgraded   ";
+			valueTex2.text = "Upgraded   ";
+		}
 	}
 	// Update is called once per frame
 	void Update() {

@@ -79,6 +79,8 @@ public class ShopTests : Play
 		Do("click " + button);
 		Assert.Equal(6000, PlayerPrefs.GetInt("totalLadoo"));
 		Assert.False(Shown("notEnoughPopUp"));
+		Reopen("shopScene");
+		Assert.StartsWith("Upgraded", Text(row + ".valueText"));
 	}
 
 	[Fact]
