@@ -46,20 +46,23 @@ public class login : MonoBehaviour {
 			if (errorCode.ToString() == "200") {			
 				PlayerPrefs.SetString ("user_id", N["0"]["user_id"]); 
 				PlayerPrefs.SetString ("user_loggedin", "true");
-				// The indicator started in showIndicator is stopped here, on the success path.
+				// The indicator started in showIndicator is stopped here and on both error paths.
 				Handheld.StopActivityIndicator ();
 				Application.LoadLevel ("highScore");
 			} else {
+				Handheld.StopActivityIndicator ();
 				checkPopUp.SetActive (true);
 				popUpContent.text = N["0"]["error"];
 			}
 		} else {
-			// On a request error the body is still parsed, and its "error" text is shown.
+			// On a request error the body is still parsed, and its "error" text is shown, or the
+			// request's error when the body is not JSON, as with no connection.
 			PlayerPrefs.SetString ("user_loggedin", "false");
 			var N = JSON.Parse (www.text);
 			Debug.Log ("WWW Error: " + www.error);
+			Handheld.StopActivityIndicator ();
 			checkPopUp.SetActive (true);
-			popUpContent.text = N["0"]["error"];
+			popUpContent.text = N != null ? (string)N["0"]["error"] : www.error;
 		}
 	}
 
@@ -75,7 +78,7 @@ public class login : MonoBehaviour {
 		}
 		else{
 			string to_match=email_field.text;
-			Regex rgx = new Regex(@"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,3})+)$");
+			Regex rgx = new Regex(@"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,})+)$");
 			Match match=rgx.Match(to_match);
 			if(match.Success){
 				invalidEmail.SetActive (false);

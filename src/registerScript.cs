@@ -35,11 +35,11 @@ public class registerScript : MonoBehaviour {
 	{
 		GetComponent<AudioSource>().PlayOneShot(btnSound,1);
 		            print("=======" + cityField.text + "==");
-		if(nameField.text.Length <= 10 && nameField.text.Length >0 || cityField.text.Length <= 10 && cityField.text.Length >0) {
+		if(nameField.text.Length <= 10 && nameField.text.Length >0 && cityField.text.Length <= 10 && cityField.text.Length >0) {
 			invalidCity.SetActive (false);
 
 			string email = emailField.text;
-			System.Text.RegularExpressions.Regex emailExpression = new System.Text.RegularExpressions.Regex(@"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,3})+)$");
+			System.Text.RegularExpressions.Regex emailExpression = new System.Text.RegularExpressions.Regex(@"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,})+)$");
 			System.Text.RegularExpressions.Match emailMatch = emailExpression.Match(email);
 			if(emailMatch.Success) {
 				invalidEmail.SetActive(false);

@@ -91,7 +91,7 @@ public class CompetitionTests : Play, IDisposable
 		Start("registerScene");
 		Do("click registerScript.sumbitBtnClicked");
 		Assert.True(Shown("invalidCity"));
-		Do("type nameField Asha", "type emailField asha@", "click registerScript.sumbitBtnClicked");
+		Do("type nameField Asha", "type cityField Moga", "type emailField asha@", "click registerScript.sumbitBtnClicked");
 		Assert.False(Shown("invalidCity"));
 		Assert.True(Shown("invalidEmail"));
 		Do("type emailField asha@example.com", "type phoneNumberField 98765", "click registerScript.sumbitBtnClicked");
@@ -104,7 +104,7 @@ public class CompetitionTests : Play, IDisposable
 		Assert.True(WaitFor(() => Text("myScore") == "250", 2));
 
 		Start("registerScene");
-		Do("type cityField Moga", "type emailField asha@example.com", "type phoneNumberField 1234567890", "click registerScript.sumbitBtnClicked");
+		Do("type nameField Asha", "type cityField Moga", "type emailField asha@example.com", "type phoneNumberField 1234567890", "click registerScript.sumbitBtnClicked");
 		Assert.True(WaitFor(() => Shown("checkPopUp"), 2));
 		Assert.Equal("USER ALREADY RESGISTERED. ", Text("popUpText"));
 		Assert.Equal("registerScene", Scene());
@@ -123,10 +123,18 @@ public class CompetitionTests : Play, IDisposable
 		Assert.False(Shown("invalidEmail"));
 		Assert.True(Shown("invalidPhoneNumber"));
 
-		Do("type email_field ravi@example.com", "type phoneNumber_Field 9876543210", "click login.submitClicked");
+		Environment.SetEnvironmentVariable("GAME_SERVER", null);
+		Do("type phoneNumber_Field 9876543210", "click login.submitClicked", "wait 0");
+		Assert.True(Shown("checkPopUp"));
+		Assert.Equal("Could not resolve host: api.example", Text("popUpContent"));
+		Assert.Contains("[indicator] off", Log);
+		Environment.SetEnvironmentVariable("GAME_SERVER", address);
+
+		Do("click login.popUpClickedOk", "type email_field ravi@mail.example.info", "click login.submitClicked");
 		Assert.True(WaitFor(() => Shown("checkPopUp"), 2));
 		Assert.Equal("Email or phone number is not registered.", Text("popUpContent"));
 		Assert.Equal("loginScene", Scene());
+		Assert.Equal(2, Log.Split("[indicator] off").Length - 1);
 		Do("click login.popUpClickedOk");
 		Assert.False(Shown("checkPopUp"));
 
