@@ -148,7 +148,7 @@ public static class Scenes
 		GameObject root = At(Obj(name, null, tag), 0, -0.11f, 0, turnX, turnY);
 		root.AddComponent<ObstacleScript>();
 		GameObject body = childTag == null ? root : Obj(name + "Collider", root.transform, childTag);
-		body.transform.rotation = Quaternion.identity;
+		if (body != root) body.transform.rotation = Quaternion.identity;
 		Box(body, width, height, 0.08f);
 		Engine.MakePrefab(root);
 		return root;

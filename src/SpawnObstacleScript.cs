@@ -249,7 +249,7 @@ public class SpawnObstacleScript : MonoBehaviour
 
 		    GameObject Car2Object = GameObject.Instantiate(bhoondObstacle) as GameObject;
 		    var Car1ObjectTransform2 = Car2Object.transform.position;
-		    Car2Object.transform.position = new Vector3(LaneAxis2, Car1ObjectTransform2.y, 3f);
+		    Car2Object.transform.position = new Vector3(LaneAxis2, Car1ObjectTransform2.y, generation_z_axis);
 		    
 		}
 
@@ -532,10 +532,10 @@ public class SpawnObstacleScript : MonoBehaviour
             junction.SetActive(true);
 
             amr.SetActive(false);
-            kapu.SetActive(true);
+            kapu.SetActive(false);
             jal.SetActive(false);
             phg.SetActive(false);
-            banga.SetActive(true);
+            banga.SetActive(false);
             nawan.SetActive(false);
             balac.SetActive(true);
             ropar.SetActive(false);
@@ -579,7 +579,7 @@ public class SpawnObstacleScript : MonoBehaviour
             mohali.SetActive(true);
             chd.SetActive(false);
         }
-        else if (PlayerPrefs.GetInt("scores") >= 8400000 && PlayerPrefs.GetInt("cityNumber") == 10)
+        else if (PlayerPrefs.GetInt("scores") >= 840000 && PlayerPrefs.GetInt("cityNumber") == 10)
         {
             PlayerPrefs.SetInt("cityNumber", 11);
             PlayerPrefs.SetString("isJunctionArrived", "no");

@@ -228,7 +228,7 @@ public class buttonEvents : MonoBehaviour   {
 		print ("Do now");
 		yield return new WaitForSeconds(2 );
 		print ("Do This after 10");
-		activateBullet ();
+		if (PlayerPrefs.GetInt ("bulletsNumber") > 0) activateBullet ();
 
 	}
 	//DestroyOBSTACLES

@@ -115,7 +115,8 @@ public class GameSceneTests : Play
 	[Fact]
 	public void TheRunScrollsTheRoadAndTheZoneClearsWhatPassesAndLaysSlabsAhead()
 	{
-		TapToPlay();
+		// A run whose rider, left in the middle lane, meets nothing for seven seconds.
+		TapToPlay(7);
 		float mountain = Z("mountains");
 		GameControlScript road = (GameControlScript)Game.Script("GameControlScript");
 		Assert.True(WaitFor(() => road.currentSlabs[3].name == "house1", 1));
@@ -161,16 +162,23 @@ public class GameSceneTests : Play
 	public void TheSpawnerPlacesObstaclesInLanesAndVehiclesOnAMovingCycle()
 	{
 		TapToPlay();
+		Do("set SpawnObstacleScript.generation_z_axis 2.8");
 		Assert.True(WaitFor(() => Clones().Length > 0, 1.5f));
-		Assert.All(Clones(), g => Assert.Equal(3, g.transform.position.z, 1));
+		Assert.All(Clones(), g => Assert.Equal(2.8, g.transform.position.z, 1));
 		Assert.All(Clones(), g => Assert.Contains(g.transform.position.x, new[] { -0.123f, -0.029f, 0.058f }));
 		Assert.InRange(Clones().Length, 1, 3);
 
 		string[] vehicles = { "bus(Clone)", "truck(Clone)", "bhoond(Clone)" };
-		Do("prefs showMoving yes");
-		Assert.True(WaitFor(() => Clones().Any(g => vehicles.Contains(g.name)), 1.5f));
-		Assert.Equal("no", PlayerPrefs.GetString("showMoving"));
-		Assert.DoesNotContain(Clones(), g => !vehicles.Contains(g.name) && g.transform.position.z > 2.9f);
+		GameObject[] pair = { };
+		for (int cycle = 0; cycle < 10 && pair.Length < 2; cycle++)
+		{
+			Do("prefs showMoving yes");
+			Assert.True(WaitFor(() => PlayerPrefs.GetString("showMoving") == "no", 1.5f));
+			Assert.Contains(Clones(), g => vehicles.Contains(g.name));
+			Assert.DoesNotContain(Clones(), g => !vehicles.Contains(g.name) && g.transform.position.z > 2.7f);
+			pair = Clones().Where(g => g.name == "bhoond(Clone)").ToArray();
+		}
+		Assert.Equal(pair[0].transform.position.z, pair[1].transform.position.z);
 	}
 
 	[Fact]
@@ -314,6 +322,11 @@ public class GameSceneTests : Play
 	[Fact]
 	public void TheBulletPowerClearsObstaclesAndSpeedsUpForTenSeconds()
 	{
+		TapToPlay();
+		Do("wait 2.5");
+		Assert.Equal(0, PlayerPrefs.GetInt("bulletsNumber"));
+		Assert.Equal(0.013f, GameManager.Instance.enviormentSpeed);
+
 		Start("GameScene");
 		Do("prefs bulletsNumber 2", "click buttonEvents.hide_MainMenu_Elements");
 		Assert.True(WaitFor(() => PlayerPrefs.GetString("MAINDONE") == "yes", 2));

@@ -49,9 +49,9 @@ public abstract class Play
 	}
 
 	// The main menu's tap to play, until the camera's turn ends and the run is on.
-	protected static void TapToPlay()
+	protected static void TapToPlay(int seed = 1)
 	{
-		Start("GameScene");
+		Game.Start("GameScene", seed);
 		Do("click buttonEvents.hide_MainMenu_Elements");
 		Assert.True(WaitFor(() => PlayerPrefs.GetString("MAINDONE") == "yes", 2));
 	}
