@@ -142,7 +142,7 @@ public class leaderBoardScript : MonoBehaviour {
 	public void nextClicked()
 	{
 		initialiseTexts();
-		if(pageNumber <=89)
+		if(pageNumber <81)
 		{
 			pageNumber = pageNumber+9;
 			if(pageNumber < 89)
@@ -167,7 +167,7 @@ public class leaderBoardScript : MonoBehaviour {
 		if(pageNumber >=9)
 		{
 			pageNumber = pageNumber-9;
-
+			pageCountText.text = ((pageNumber/9)+1)+"/10";
 		}
 		string url2 = "http://scores.example/high_score.php";
 		WWWForm form = new WWWForm();
