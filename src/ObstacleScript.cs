@@ -16,7 +16,7 @@ public class ObstacleScript : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (Singleton<GameManager>.Instance.isGameOver)
+        if (GameManager.Instance.isGameOver)
         {
             return;
         }
@@ -28,12 +28,12 @@ public class ObstacleScript : MonoBehaviour
 
         if (this.tag == "bus")
         {
-            this.transform.Translate(0, 0, Singleton<GameManager>.Instance.enviormentSpeed * 1.6f);
+            this.transform.Translate(0, 0, GameManager.Instance.enviormentSpeed * 1.6f);
         }
 
         else if (this.tag == "gate2")
         {
-            this.transform.Translate(0, -Singleton<GameManager>.Instance.enviormentSpeed, 0);
+            this.transform.Translate(0, -GameManager.Instance.enviormentSpeed, 0);
         }
 
         else if(this.tag == "junction")
@@ -53,82 +53,82 @@ public class ObstacleScript : MonoBehaviour
 
             else
             {
-                this.transform.Translate(-Singleton<GameManager>.Instance.enviormentSpeed, 0, 0);
+                this.transform.Translate(-GameManager.Instance.enviormentSpeed, 0, 0);
             }
         }
 
 
         else if (this.tag == "gate")
         {
-            this.transform.Translate(0, Singleton<GameManager>.Instance.enviormentSpeed, 0);
+            this.transform.Translate(0, GameManager.Instance.enviormentSpeed, 0);
         }
 
         else if(this.tag == "truck")
         {
-            this.transform.Translate(-Singleton<GameManager>.Instance.enviormentSpeed*1.6f, 0, 0);
+            this.transform.Translate(-GameManager.Instance.enviormentSpeed*1.6f, 0, 0);
         }
 
 
         else if(this.tag == "milk")
         {
-            this.transform.Translate(0, 0, -Singleton<GameManager>.Instance.enviormentSpeed);
+            this.transform.Translate(0, 0, -GameManager.Instance.enviormentSpeed);
         }
 
         else if (this.tag == "barrierHigh")
         {
-            this.transform.Translate(-Singleton<GameManager>.Instance.enviormentSpeed, 0, 0);
+            this.transform.Translate(-GameManager.Instance.enviormentSpeed, 0, 0);
 
         }
 
         else if (this.tag == "fatak")
         {
-            this.transform.Translate(0, 0, Singleton<GameManager>.Instance.enviormentSpeed);
+            this.transform.Translate(0, 0, GameManager.Instance.enviormentSpeed);
         }
 
         else if (this.tag == "ghee")
         {
-            this.transform.Translate(0, 0, -Singleton<GameManager>.Instance.enviormentSpeed);
+            this.transform.Translate(0, 0, -GameManager.Instance.enviormentSpeed);
         }
 
         else if (this.tag == "gudd")
         {
-            this.transform.Translate(0, 0, -Singleton<GameManager>.Instance.enviormentSpeed/2f);
+            this.transform.Translate(0, 0, -GameManager.Instance.enviormentSpeed/2f);
         }
 
         else if (this.tag == "prantha")
         {
-            this.transform.Translate(0, Singleton<GameManager>.Instance.enviormentSpeed, -Singleton<GameManager>.Instance.enviormentSpeed);
+            this.transform.Translate(0, GameManager.Instance.enviormentSpeed, -GameManager.Instance.enviormentSpeed);
         }
 
         else if (this.tag == "tractor")
         {
-            this.transform.Translate(0, 0, -Singleton<GameManager>.Instance.enviormentSpeed);
+            this.transform.Translate(0, 0, -GameManager.Instance.enviormentSpeed);
         }
 
         else if (this.tag == "bhoondParent")
         {
-            this.transform.Translate(0, 0, -Singleton<GameManager>.Instance.enviormentSpeed*1.25f);
+            this.transform.Translate(0, 0, -GameManager.Instance.enviormentSpeed*1.25f);
         }
 
 
         else if (this.tag == "gadda")
         {
-            this.transform.Translate(0, 0, -Singleton<GameManager>.Instance.enviormentSpeed);
+            this.transform.Translate(0, 0, -GameManager.Instance.enviormentSpeed);
         }
 
         else if (this.tag == "redi")
         {
-            this.transform.Translate(0, -Singleton<GameManager>.Instance.enviormentSpeed, 0);
+            this.transform.Translate(0, -GameManager.Instance.enviormentSpeed, 0);
         }
 
         else if (this.tag == "trolley")
         {
-            this.transform.Translate(0, -Singleton<GameManager>.Instance.enviormentSpeed, 0);
+            this.transform.Translate(0, -GameManager.Instance.enviormentSpeed, 0);
         }
 
         else if (this.tag == "manji")
         {
-            this.transform.Translate(0, 0, -Singleton<GameManager>.Instance.enviormentSpeed);
+            this.transform.Translate(0, 0, -GameManager.Instance.enviormentSpeed);
         }
 
 
@@ -136,49 +136,49 @@ public class ObstacleScript : MonoBehaviour
 
         else if (this.tag == "colliderGameOver")
         {
-            this.transform.Translate(Singleton<GameManager>.Instance.enviormentSpeed, 0, 0);
+            this.transform.Translate(GameManager.Instance.enviormentSpeed, 0, 0);
 
         }
 
         else if (this.tag == "colliderBarrierLow")
         {
-            this.transform.Translate(Singleton<GameManager>.Instance.enviormentSpeed, 0, 0);
+            this.transform.Translate(GameManager.Instance.enviormentSpeed, 0, 0);
 
         }
 
         else if (this.tag == "tubewell")
         {
-            this.transform.Translate(0, 0, -Singleton<GameManager>.Instance.enviormentSpeed);
+            this.transform.Translate(0, 0, -GameManager.Instance.enviormentSpeed);
         }
 
         else if (this.tag == "boriEscape")
         {
-            this.transform.Translate(0, Singleton<GameManager>.Instance.enviormentSpeed, 0);
+            this.transform.Translate(0, GameManager.Instance.enviormentSpeed, 0);
         }
 
         else if (this.tag == "boriNoEscape")
         {
-            this.transform.Translate(0, Singleton<GameManager>.Instance.enviormentSpeed, 0);
+            this.transform.Translate(0, GameManager.Instance.enviormentSpeed, 0);
         }
 
         else if (this.tag == "scarecrow")
         {
-            this.transform.Translate(0, -Singleton<GameManager>.Instance.enviormentSpeed, 0);
+            this.transform.Translate(0, -GameManager.Instance.enviormentSpeed, 0);
         }
 
         else if (this.tag == "fencetankileft")
         {
-            this.transform.Translate(0, -Singleton<GameManager>.Instance.enviormentSpeed, 0);
+            this.transform.Translate(0, -GameManager.Instance.enviormentSpeed, 0);
         }
 
         else if (this.tag == "fencetankiright")
         {
-            this.transform.Translate(0, Singleton<GameManager>.Instance.enviormentSpeed, 0);
+            this.transform.Translate(0, GameManager.Instance.enviormentSpeed, 0);
         }
 
         else
         {
-            this.transform.Translate(Singleton<GameManager>.Instance.enviormentSpeed, 0, 0);
+            this.transform.Translate(GameManager.Instance.enviormentSpeed, 0, 0);
         }
         
     }

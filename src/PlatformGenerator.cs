@@ -33,7 +33,7 @@ public class PlatformGenerator : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (Singleton<GameManager>.Instance.isGameOver)
+        if (GameManager.Instance.isGameOver)
         {
             return;
         }

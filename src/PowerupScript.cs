@@ -16,7 +16,7 @@ public class PowerupScript : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (Singleton<GameManager>.Instance.isGameOver == true)
+        if (GameManager.Instance.isGameOver == true)
         {
             return;
         }
@@ -29,21 +29,21 @@ public class PowerupScript : MonoBehaviour
 
         if (this.tag == "butter")
         {
-           this.transform.Translate(0, 0, -Singleton<GameManager>.Instance.enviormentSpeed);
+           this.transform.Translate(0, 0, -GameManager.Instance.enviormentSpeed);
         }      
 
         else if(this.tag == "gudd")
         {
-            this.transform.Translate(0, 0, -Singleton<GameManager>.Instance.enviormentSpeed);
+            this.transform.Translate(0, 0, -GameManager.Instance.enviormentSpeed);
         }
 
         else if (this.tag == "lassi")
         {
-            this.transform.Translate(0, 0, -Singleton<GameManager>.Instance.enviormentSpeed);
+            this.transform.Translate(0, 0, -GameManager.Instance.enviormentSpeed);
         }
         
         else {
-            this.transform.Translate(0, 0, -Singleton<GameManager>.Instance.enviormentSpeed);
+            this.transform.Translate(0, 0, -GameManager.Instance.enviormentSpeed);
         }
     }
 }

@@ -87,7 +87,7 @@ public class SpawnObstacleScript : MonoBehaviour
     {
         print("I AM CALLED ONE TIME");
         // Read once, so later changes to the game manager's spawnCycle do not reach this spawner.
-        spawnCycle = Singleton<GameManager>.Instance.spawnCycle;
+        spawnCycle = GameManager.Instance.spawnCycle;
 
         // All scenery starts hidden; spawnObjects shows the junction and one city's objects as
         // score thresholds pass.
@@ -108,7 +108,7 @@ public class SpawnObstacleScript : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (Singleton<GameManager>.Instance.isGameOver == true)
+        if (GameManager.Instance.isGameOver == true)
         {
             return;
         }
@@ -122,10 +122,10 @@ public class SpawnObstacleScript : MonoBehaviour
 
         // One-shot signal: restarts the air timer so the first airborne pickup comes a full 2.3 s
         // later, and is cleared so it acts once.
-        if (Singleton<GameManager>.Instance.isMilkInitialise == true)
+        if (GameManager.Instance.isMilkInitialise == true)
         {
             timeElapsedAir = 0f;
-            Singleton<GameManager>.Instance.isMilkInitialise = false;
+            GameManager.Instance.isMilkInitialise = false;
         }
 
         timeElapsed += Time.deltaTime;
@@ -134,13 +134,13 @@ public class SpawnObstacleScript : MonoBehaviour
         // Airborne pickups spawn only while isMilkOn holds, each using up one of ladooPacakges;
         // when none remain the timer still drains, so packages added later do not release a
         // backlog.
-        if (timeElapsedAir > spawnAirLadooCycle && Singleton<GameManager>.Instance.isMilkOn == true)
+        if (timeElapsedAir > spawnAirLadooCycle && GameManager.Instance.isMilkOn == true)
         {            
-            if (Singleton<GameManager>.Instance.ladooPacakges > 0)
+            if (GameManager.Instance.ladooPacakges > 0)
             {
                 GameObject myObjectObject = GameObject.Instantiate(AirLadoo) as GameObject;
                 var myObjectTransform = myObjectObject.transform.position;
-                Singleton<GameManager>.Instance.ladooPacakges--;
+                GameManager.Instance.ladooPacakges--;
 
                 // The roll is 1 to 3; 2 gives 0.058 and 3 gives -0.029, the positions the lane
                 // helpers pair with lane3 and lane2.

@@ -67,7 +67,7 @@ public class bulletCollision : MonoBehaviour {
 				PlayerPrefs.SetString("bulletActivated", "no");
 				PlayerPrefs.SetString("initBullet", "no");
 				// Halving slows the scene during the 2 s before game over.
-				Singleton<GameManager>.Instance.enviormentSpeed = Singleton<GameManager>.Instance.enviormentSpeed / 2;
+				GameManager.Instance.enviormentSpeed = GameManager.Instance.enviormentSpeed / 2;
 				PlayerPrefs.SetString("shake", "yes");
 				audio.PlayOneShot(crashSound);
 				Destroy (other.gameObject);
@@ -95,7 +95,7 @@ public class bulletCollision : MonoBehaviour {
 				}
 				PlayerPrefs.SetString("bulletActivated", "no");
 				PlayerPrefs.SetString("initBullet", "no");
-				Singleton<GameManager>.Instance.enviormentSpeed = Singleton<GameManager>.Instance.enviormentSpeed / 2;
+				GameManager.Instance.enviormentSpeed = GameManager.Instance.enviormentSpeed / 2;
 				audio.PlayOneShot(crashSound);
 				PlayerPrefs.SetString("shake", "yes");
 				Destroy (other.gameObject);
@@ -117,14 +117,14 @@ public class bulletCollision : MonoBehaviour {
 	/// object named StandardRun.
 	/// </summary>
 	public void gameOver() {
-		Singleton<GameManager>.Instance.isGameOver = true;
+		GameManager.Instance.isGameOver = true;
 		GameObject shield = GameObject.FindWithTag("shield");
 		if (shield != null) {
 		    Destroy (shield.gameObject);
 		}
-		Singleton<GameManager>.Instance.isScoreMultiplierOn = false;
-		Singleton<GameManager>.Instance.isShieldOn = false;
-		Singleton<GameManager>.Instance.isGuddOn = false;
+		GameManager.Instance.isScoreMultiplierOn = false;
+		GameManager.Instance.isShieldOn = false;
+		GameManager.Instance.isGuddOn = false;
 	    GameObject.Find("StandardRun").GetComponent<PlayerControl>().gameOver();
 	}
 }

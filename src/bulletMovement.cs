@@ -10,7 +10,7 @@ public class bulletMovement : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		if (Singleton<GameManager>.Instance.isGameOver) {
+		if (GameManager.Instance.isGameOver) {
 			return;
 		}
 
@@ -19,6 +19,6 @@ public class bulletMovement : MonoBehaviour {
 		}
 		
 		// Moves enviormentSpeed units along negative local Z each frame; paused on game over.
-		transform.Translate(0, 0, -Singleton<GameManager>.Instance.enviormentSpeed);
+		transform.Translate(0, 0, -GameManager.Instance.enviormentSpeed);
 	}
 }

@@ -16,7 +16,7 @@ public class destroyLaddu : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if (Singleton<GameManager>.Instance.isMilkOn && isGotIt) {
+		if (GameManager.Instance.isMilkOn && isGotIt) {
 			isGotIt = false;
 		}
 	}
@@ -26,7 +26,7 @@ public class destroyLaddu : MonoBehaviour {
 	void OnTriggerEnter(Collider other)
 	{
 		// Sweets are collected here only while isMilkOn. Each one adds 1 to the saved ladduCount.
-		if (!Singleton<GameManager>.Instance.isMilkOn) {
+		if (!GameManager.Instance.isMilkOn) {
 			return;
 		}
 		print (" ================== >>> " + other.gameObject.tag);

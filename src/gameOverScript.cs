@@ -60,7 +60,7 @@ public class gameOverScript : MonoBehaviour {
 		Time.timeScale = 1;
 		bullet.SetActive (false);
 		bulletCube.SetActive (false);
-		Singleton<GameManager>.Instance.isGameOver = false;
+		GameManager.Instance.isGameOver = false;
 		PlayerPrefs.SetString ("isRestartClciked", "true");
 		sardaarModel.SetActive (false);
 		loadingScreen.SetActive (true);

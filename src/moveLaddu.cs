@@ -8,7 +8,7 @@ public class moveLaddu : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(Singleton<GameManager>.Instance.isGameOver)
+		if(GameManager.Instance.isGameOver)
 		{
 			return;
 		}
@@ -17,6 +17,6 @@ public class moveLaddu : MonoBehaviour {
 		{
 			return;
 		}
-		transform.Translate(0,0,-Singleton<GameManager>.Instance.enviormentSpeed,Space.Self);
+		transform.Translate(0,0,-GameManager.Instance.enviormentSpeed,Space.Self);
 	}
 }

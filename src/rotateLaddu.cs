@@ -12,7 +12,7 @@ public class rotateLaddu : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		if (Singleton<GameManager>.Instance.isGameOver) {
+		if (GameManager.Instance.isGameOver) {
 		    return;
 		}
 
