@@ -15,21 +15,21 @@ public class GameManager : Singleton<GameManager> {
 	/// <summary>
 	/// Spans are stored as ints and held as floats.
 	/// </summary>
-	public float timeSpan_Lassi = (int)PlayerPrefs.GetInt("lassiSpan");
+	public float timeSpan_Lassi = PlayerPrefs.GetInt("lassiSpan");
 	public float enviormentSpeedTemporary;
 
 	public float jumpHeight = 0.035f;
-	public float timeSpan_Milk = (int)PlayerPrefs.GetInt ("milkSpan");
+	public float timeSpan_Milk = PlayerPrefs.GetInt ("milkSpan");
 
 	public int ladooPacakges = 10;
-	public float timeSpan_Gudd = (int)PlayerPrefs.GetInt ("guddSpan");
+	public float timeSpan_Gudd = PlayerPrefs.GetInt ("guddSpan");
 	
 	public bool isGameOver=false;
 
 	public int scoreMultipler = 5;
-	public float timeSpan_Butter = (int)PlayerPrefs.GetInt("butterSpan");
+	public float timeSpan_Butter = PlayerPrefs.GetInt("butterSpan");
 
-	public float timeSpan_DesiGhee = (int)PlayerPrefs.GetInt ("gheeSpan");
+	public float timeSpan_DesiGhee = PlayerPrefs.GetInt ("gheeSpan");
 
 	public bool swipeUp=false;
 

@@ -59,7 +59,6 @@ public class bulletCollision : MonoBehaviour {
 			if(gameObject.tag == "bulletCollider") {
 				print ("Destroy");
 				GameObject ladduHit = (GameObject)Instantiate (hitEffect);
-				Vector3 dsadsa = ladduHit.transform.position;
 				ladduHit.transform.position = gameObject.transform.position;
 
 				// Parented so the hit effect moves with the bullet.
@@ -87,7 +86,6 @@ public class bulletCollision : MonoBehaviour {
 			if(gameObject.tag == "bulletCollider") {
 				print ("Destroy");
 				GameObject ladduHit = (GameObject)Instantiate (hitEffect);
-				Vector3 dsadsa = ladduHit.transform.position;
 				ladduHit.transform.position = gameObject.transform.position;
 				ladduHit.transform.parent = gameObject.transform;
 				if (other.transform.parent != null){
