@@ -138,8 +138,7 @@ public class SpawnObstacleScript : MonoBehaviour
         {            
             if (GameManager.Instance.ladooPacakges > 0)
             {
-                GameObject myObjectObject = GameObject.Instantiate(AirLadoo) as GameObject;
-                var myObjectTransform = myObjectObject.transform.position;
+                GameObject airLadooObject = GameObject.Instantiate(AirLadoo) as GameObject;
                 GameManager.Instance.ladooPacakges--;
 
                 // The roll is 1 to 3; 2 gives 0.058 and 3 gives -0.029, the positions the lane
@@ -160,7 +159,7 @@ public class SpawnObstacleScript : MonoBehaviour
                     laneAxis = -0.029f;
                 }
 
-                myObjectObject.transform.position = new Vector3(laneAxis, 0.15f, generation_z_axis);
+                airLadooObject.transform.position = new Vector3(laneAxis, 0.15f, generation_z_axis);
             }
 
             // Subtracting the cycle instead of zeroing keeps leftover time: at 2.5 s elapsed, 0.2
@@ -179,22 +178,20 @@ public class SpawnObstacleScript : MonoBehaviour
 		PlayerPrefs.SetString("showMoving", "no");
 		// The roll is 1 to 4: 4 a bus, 3 a truck, 1 or 2 a pair of bhoondObstacle.
 		int randomLaneMoving = Random.Range(1, 5);
-		GameObject ladooObject;
+		GameObject spawnedObject;
 		if (randomLaneMoving >= 4)
 		{
 		     float laneAxis = 0.0035f;
 		     if(lane1 == 0 && lane2 == 0)
 		     {
-			ladooObject = GameObject.Instantiate(BusObstacle) as GameObject;
-			var myObjectTransform = ladooObject.transform.position;
-			ladooObject.transform.position = new Vector3(laneAxis, -0.117f, generation_z_axis);
+			spawnedObject = GameObject.Instantiate(BusObstacle) as GameObject;
+			spawnedObject.transform.position = new Vector3(laneAxis, -0.117f, generation_z_axis);
 			 print ("YAB TO YEH11");
 		     }
 		     else if(lane2 == 0 && lane3 == 0)
 		     {	
-		            ladooObject = GameObject.Instantiate(BusObstacle) as GameObject;
-			var myObjectTransform = ladooObject.transform.position;
-			ladooObject.transform.position = new Vector3(laneAxis, -0.117f, generation_z_axis);
+		            spawnedObject = GameObject.Instantiate(BusObstacle) as GameObject;
+			spawnedObject.transform.position = new Vector3(laneAxis, -0.117f, generation_z_axis);
 		     }
 		}
 		else if(randomLaneMoving == 3)
@@ -202,22 +199,22 @@ public class SpawnObstacleScript : MonoBehaviour
 		     float laneAxis = 0.038f;
 		     if(lane1 == 0 && lane2 == 0)
 		     {
-			ladooObject = GameObject.Instantiate(TruckObstacle) as GameObject;
-			var myObjectTransform = ladooObject.transform.position;
+			spawnedObject = GameObject.Instantiate(TruckObstacle) as GameObject;
+			var spawnedPosition = spawnedObject.transform.position;
 			laneAxis = -0.076f;
 			lane1 = 1;
 			lane2 = 1;
-			ladooObject.transform.position = new Vector3(laneAxis, myObjectTransform.y, generation_z_axis);
+			spawnedObject.transform.position = new Vector3(laneAxis, spawnedPosition.y, generation_z_axis);
 			 print ("YAB TO YEH11");
 		     }
 		     else if(lane2 == 0 && lane3 == 0)
 		     {	
-		            ladooObject = GameObject.Instantiate(TruckObstacle) as GameObject;
-			var myObjectTransform = ladooObject.transform.position;
+		            spawnedObject = GameObject.Instantiate(TruckObstacle) as GameObject;
+			var spawnedPosition = spawnedObject.transform.position;
 			laneAxis = 0.038f;
 			lane2 = 1;
 			lane3 = 1;
-			ladooObject.transform.position = new Vector3(laneAxis, myObjectTransform.y, generation_z_axis);
+			spawnedObject.transform.position = new Vector3(laneAxis, spawnedPosition.y, generation_z_axis);
 		     }
 		}
 		else if(randomLaneMoving <= 2)
@@ -244,12 +241,12 @@ public class SpawnObstacleScript : MonoBehaviour
 		    }
 
 		    GameObject Car1Object = GameObject.Instantiate(bhoondObstacle) as GameObject;
-		    var Car1ObjectTransform1 = Car1Object.transform.position;
-		    Car1Object.transform.position = new Vector3(LaneAxis1, Car1ObjectTransform1.y, generation_z_axis);
+		    var Car1ObjectPosition = Car1Object.transform.position;
+		    Car1Object.transform.position = new Vector3(LaneAxis1, Car1ObjectPosition.y, generation_z_axis);
 
 		    GameObject Car2Object = GameObject.Instantiate(bhoondObstacle) as GameObject;
-		    var Car1ObjectTransform2 = Car2Object.transform.position;
-		    Car2Object.transform.position = new Vector3(LaneAxis2, Car1ObjectTransform2.y, generation_z_axis);
+		    var Car2ObjectPosition = Car2Object.transform.position;
+		    Car2Object.transform.position = new Vector3(LaneAxis2, Car2ObjectPosition.y, generation_z_axis);
 		    
 		}
 
@@ -305,7 +302,7 @@ public class SpawnObstacleScript : MonoBehaviour
             // Stays -0.052 only when all three flags are set.
             float laneToInitialise = -0.052f;
 
-            GameObject ladooObject;
+            GameObject spawnedObject;
 
             // Here lane2 maps to -0.029 and lane3 to 0.058.
             if (lane1 == 0)
@@ -323,21 +320,20 @@ public class SpawnObstacleScript : MonoBehaviour
 
             if (randomObjectsToSpawn == 1)
             {
-                ladooObject = GameObject.Instantiate(BarrierHighObstacle) as GameObject;
-                var myObjectTransform = ladooObject.transform.position;
-                ladooObject.transform.position = new Vector3(laneToInitialise, myObjectTransform.y, generation_z_axis);
+                spawnedObject = GameObject.Instantiate(BarrierHighObstacle) as GameObject;
+                var spawnedPosition = spawnedObject.transform.position;
+                spawnedObject.transform.position = new Vector3(laneToInitialise, spawnedPosition.y, generation_z_axis);
             }
             else if (randomObjectsToSpawn == 2)
             {
-                ladooObject = GameObject.Instantiate(RediSideObstacle) as GameObject;
-                var myObjectTransform = ladooObject.transform.position;
-                ladooObject.transform.position = new Vector3(laneToInitialise, -0.1255f, generation_z_axis);
+                spawnedObject = GameObject.Instantiate(RediSideObstacle) as GameObject;
+                spawnedObject.transform.position = new Vector3(laneToInitialise, -0.1255f, generation_z_axis);
             }
 	    else if (randomObjectsToSpawn >= 4)
             {
-                ladooObject = GameObject.Instantiate(BarrierLowObstacle) as GameObject;
-                var myObjectTransform = ladooObject.transform.position;
-                ladooObject.transform.position = new Vector3(laneToInitialise, myObjectTransform.y, generation_z_axis);
+                spawnedObject = GameObject.Instantiate(BarrierLowObstacle) as GameObject;
+                var spawnedPosition = spawnedObject.transform.position;
+                spawnedObject.transform.position = new Vector3(laneToInitialise, spawnedPosition.y, generation_z_axis);
             }
         }
 
@@ -610,57 +606,54 @@ public class SpawnObstacleScript : MonoBehaviour
                 int randomObjectsToSpawn = Random.Range(1, 10);
                 randomObjectsToSpawn = 8;
 
-                GameObject ladooObject = null;
+                GameObject spawnedObject = null;
 
                 if (randomObjectsToSpawn == 1 || randomObjectsToSpawn == 2)
                 {
-                    ladooObject = GameObject.Instantiate(TractorObstacle) as GameObject;
-                    var myObjectTransform = ladooObject.transform.position;
+                    spawnedObject = GameObject.Instantiate(TractorObstacle) as GameObject;
+                    var spawnedPosition = spawnedObject.transform.position;
                     // getlaneStatus picks the lowest free lane and SetLaneAxis marks a flag for
                     // the chosen position.
-                    ladooObject.transform.position = new Vector3(SetLaneAxis(getlaneStatus()), myObjectTransform.y, generation_z_axis);
+                    spawnedObject.transform.position = new Vector3(SetLaneAxis(getlaneStatus()), spawnedPosition.y, generation_z_axis);
                 }
                 else if (randomObjectsToSpawn == 3)
                 {
-                    ladooObject = GameObject.Instantiate(RediObstacle) as GameObject;
-                    var myObjectTransform = ladooObject.transform.position;
-                    ladooObject.transform.position = new Vector3(SetLaneAxis(getlaneStatus()), -0.13f, generation_z_axis);
+                    spawnedObject = GameObject.Instantiate(RediObstacle) as GameObject;
+                    spawnedObject.transform.position = new Vector3(SetLaneAxis(getlaneStatus()), -0.13f, generation_z_axis);
                 }
                 else if (randomObjectsToSpawn == 4)
                 {
-                    ladooObject = GameObject.Instantiate(GaddaObstacle) as GameObject;
-                    var myObjectTransform = ladooObject.transform.position;
-                    ladooObject.transform.position = new Vector3(SetLaneAxis(getlaneStatus()), -0.1038f, generation_z_axis);
+                    spawnedObject = GameObject.Instantiate(GaddaObstacle) as GameObject;
+                    spawnedObject.transform.position = new Vector3(SetLaneAxis(getlaneStatus()), -0.1038f, generation_z_axis);
                 }
                 else if (randomObjectsToSpawn == 5)
                 {
-                    ladooObject = GameObject.Instantiate(manjiObtsacle) as GameObject;
-                    var myObjectTransform = ladooObject.transform.position;
-                    ladooObject.transform.position = new Vector3(SetLaneAxis(getlaneStatus()), myObjectTransform.y, generation_z_axis);
+                    spawnedObject = GameObject.Instantiate(manjiObtsacle) as GameObject;
+                    var spawnedPosition = spawnedObject.transform.position;
+                    spawnedObject.transform.position = new Vector3(SetLaneAxis(getlaneStatus()), spawnedPosition.y, generation_z_axis);
                 }
                 else if (randomObjectsToSpawn == 6)
                 {
-                    ladooObject = GameObject.Instantiate(BarrierHighObstacle) as GameObject;
-                    var myObjectTransform = ladooObject.transform.position;
-                    ladooObject.transform.position = new Vector3(SetLaneAxis(getlaneStatus()), myObjectTransform.y, generation_z_axis);
+                    spawnedObject = GameObject.Instantiate(BarrierHighObstacle) as GameObject;
+                    var spawnedPosition = spawnedObject.transform.position;
+                    spawnedObject.transform.position = new Vector3(SetLaneAxis(getlaneStatus()), spawnedPosition.y, generation_z_axis);
                 }
                 else if (randomObjectsToSpawn == 7)
                 {
-                    ladooObject = GameObject.Instantiate(RediSideObstacle) as GameObject;
-                    var myObjectTransform = ladooObject.transform.position;
-                    ladooObject.transform.position = new Vector3(SetLaneAxis(getlaneStatus()), -0.1255f, generation_z_axis);
+                    spawnedObject = GameObject.Instantiate(RediSideObstacle) as GameObject;
+                    spawnedObject.transform.position = new Vector3(SetLaneAxis(getlaneStatus()), -0.1255f, generation_z_axis);
                 }
                 else if (randomObjectsToSpawn == 8)
                 {
-                    ladooObject = GameObject.Instantiate(trolleyObstacle) as GameObject;
-                    var myObjectTransform = ladooObject.transform.position;
-                    ladooObject.transform.position = new Vector3(SetLaneAxis(getlaneStatus()), myObjectTransform.y, generation_z_axis);
+                    spawnedObject = GameObject.Instantiate(trolleyObstacle) as GameObject;
+                    var spawnedPosition = spawnedObject.transform.position;
+                    spawnedObject.transform.position = new Vector3(SetLaneAxis(getlaneStatus()), spawnedPosition.y, generation_z_axis);
                 }
                 else if (randomObjectsToSpawn >= 9)
                 {
-                    ladooObject = GameObject.Instantiate(boriNoEscape) as GameObject;
-                    var myObjectTransform = ladooObject.transform.position;
-                    ladooObject.transform.position = new Vector3(SetLaneAxis(getlaneStatus()), myObjectTransform.y, generation_z_axis);
+                    spawnedObject = GameObject.Instantiate(boriNoEscape) as GameObject;
+                    var spawnedPosition = spawnedObject.transform.position;
+                    spawnedObject.transform.position = new Vector3(SetLaneAxis(getlaneStatus()), spawnedPosition.y, generation_z_axis);
                 }
             }
             else if (lanesLeft == 2)
@@ -678,63 +671,60 @@ public class SpawnObstacleScript : MonoBehaviour
 
                     if (lane1 == 0)
                     {
-                        GameObject ladooObject = GameObject.Instantiate(TractorObstacle) as GameObject;
-                        var myObjectTransform = ladooObject.transform.position;
+                        GameObject spawnedObject = GameObject.Instantiate(TractorObstacle) as GameObject;
+                        var spawnedPosition = spawnedObject.transform.position;
                         laneAxis = -0.119f;
                         lane1 = 1;
-                        ladooObject.transform.position = new Vector3(laneAxis, myObjectTransform.y, generation_z_axis);
+                        spawnedObject.transform.position = new Vector3(laneAxis, spawnedPosition.y, generation_z_axis);
                         print("YAB TO YEH11");
                     }
                     else if (lane3 == 0)
                     {
-                        GameObject ladooObject = GameObject.Instantiate(TractorObstacle) as GameObject;
-                        var myObjectTransform = ladooObject.transform.position;
+                        GameObject spawnedObject = GameObject.Instantiate(TractorObstacle) as GameObject;
+                        var spawnedPosition = spawnedObject.transform.position;
                         laneAxis = 0.061f;
                         lane3 = 1;
-                        ladooObject.transform.position = new Vector3(laneAxis, myObjectTransform.y, generation_z_axis);
+                        spawnedObject.transform.position = new Vector3(laneAxis, spawnedPosition.y, generation_z_axis);
                     }
                     else
                     {
-                        GameObject ladooObject = GameObject.Instantiate(TractorObstacle) as GameObject;
-                        var myObjectTransform = ladooObject.transform.position;
+                        GameObject spawnedObject = GameObject.Instantiate(TractorObstacle) as GameObject;
+                        var spawnedPosition = spawnedObject.transform.position;
                         laneAxis = 0.029f;
                         lane1 = 1;
-                        ladooObject.transform.position = new Vector3(laneAxis, myObjectTransform.y, generation_z_axis);
+                        spawnedObject.transform.position = new Vector3(laneAxis, spawnedPosition.y, generation_z_axis);
                     }
                 }
                 else if (randomObjectsToSpawn == 2)
                 {
                     {
 
-                        GameObject ladooObject = GameObject.Instantiate(boriNoEscape) as GameObject;
-                        var myObjectTransform = ladooObject.transform.position;
-                        ladooObject.transform.position = new Vector3(SetLaneAxis(getlaneStatus()), myObjectTransform.y - 0.009f, generation_z_axis);
+                        GameObject spawnedObject = GameObject.Instantiate(boriNoEscape) as GameObject;
+                        var spawnedPosition = spawnedObject.transform.position;
+                        spawnedObject.transform.position = new Vector3(SetLaneAxis(getlaneStatus()), spawnedPosition.y - 0.009f, generation_z_axis);
                     }
                 }
                 else if (randomObjectsToSpawn == 3)
                 {
-                    GameObject ladooObject = GameObject.Instantiate(RediObstacle) as GameObject;
-                    var myObjectTransform = ladooObject.transform.position;
-                    ladooObject.transform.position = new Vector3(SetLaneAxis(getlaneStatus()), -0.13f, generation_z_axis);
+                    GameObject spawnedObject = GameObject.Instantiate(RediObstacle) as GameObject;
+                    spawnedObject.transform.position = new Vector3(SetLaneAxis(getlaneStatus()), -0.13f, generation_z_axis);
                 }
                 else if (randomObjectsToSpawn == 4)
                 {
-                    GameObject ladooObject = GameObject.Instantiate(scarecrowObstacle) as GameObject;
-                    var myObjectTransform = ladooObject.transform.position;
-                    ladooObject.transform.position = new Vector3(SetLaneAxis(getlaneStatus()), -0.112f, generation_z_axis);
+                    GameObject spawnedObject = GameObject.Instantiate(scarecrowObstacle) as GameObject;
+                    spawnedObject.transform.position = new Vector3(SetLaneAxis(getlaneStatus()), -0.112f, generation_z_axis);
                 }
                 else if (randomObjectsToSpawn == 5)
                 {
-                    GameObject ladooObject = GameObject.Instantiate(trolleyObstacle) as GameObject;
-                    var myObjectTransform = ladooObject.transform.position;
-                    ladooObject.transform.position = new Vector3(SetLaneAxis(getlaneStatus()), myObjectTransform.y - 0.009f, generation_z_axis);
+                    GameObject spawnedObject = GameObject.Instantiate(trolleyObstacle) as GameObject;
+                    var spawnedPosition = spawnedObject.transform.position;
+                    spawnedObject.transform.position = new Vector3(SetLaneAxis(getlaneStatus()), spawnedPosition.y - 0.009f, generation_z_axis);
 
                 }
                 else if (randomObjectsToSpawn >= 6)
                 {
-                    GameObject ladooObject = GameObject.Instantiate(GaddaObstacle) as GameObject;
-                    var myObjectTransform = ladooObject.transform.position;
-                    ladooObject.transform.position = new Vector3(SetLaneAxis(getlaneStatus()), -0.1038f, generation_z_axis);
+                    GameObject spawnedObject = GameObject.Instantiate(GaddaObstacle) as GameObject;
+                    spawnedObject.transform.position = new Vector3(SetLaneAxis(getlaneStatus()), -0.1038f, generation_z_axis);
                 }
             }
             else if (lanesLeft == 3)
@@ -750,9 +740,8 @@ public class SpawnObstacleScript : MonoBehaviour
             int randomObjectsToSpawn = Random.Range(1, 15);
             if (randomObjectsToSpawn == 1)
             {
-                GameObject ladooObject = GameObject.Instantiate(BarrierLowObstacle) as GameObject;
-                var myObjectTransform = ladooObject.transform.position;
-                ladooObject.transform.position = new Vector3(-0.037054f, -0.11999f, generation_z_axis);
+                GameObject spawnedObject = GameObject.Instantiate(BarrierLowObstacle) as GameObject;
+                spawnedObject.transform.position = new Vector3(-0.037054f, -0.11999f, generation_z_axis);
                 // Marks every lane taken and lanesLeft 0; "3lanes" at "yes" stops spawnthirdColumn
                 // from adding to a full-width obstacle.
                 lane1 = 1;
@@ -770,9 +759,8 @@ public class SpawnObstacleScript : MonoBehaviour
 
                 if (randomGate == 1)
                 {
-                    GameObject ladooObject = GameObject.Instantiate(gateObstacle) as GameObject;
-                    var myObjectTransform = ladooObject.transform.position;
-                    ladooObject.transform.position = new Vector3(0.058f, 0.185f, generation_z_axis);
+                    GameObject spawnedObject = GameObject.Instantiate(gateObstacle) as GameObject;
+                    spawnedObject.transform.position = new Vector3(0.058f, 0.185f, generation_z_axis);
 
                     lane1 = 1;
                     lane2 = 1;
@@ -784,9 +772,8 @@ public class SpawnObstacleScript : MonoBehaviour
                 }
                 else if (randomGate == 2)
                 {
-                    GameObject ladooObject = GameObject.Instantiate(gate2Obstacle) as GameObject;
-                    var myObjectTransform = ladooObject.transform.position;
-                    ladooObject.transform.position = new Vector3(-0.029f, -0.123f, generation_z_axis);
+                    GameObject spawnedObject = GameObject.Instantiate(gate2Obstacle) as GameObject;
+                    spawnedObject.transform.position = new Vector3(-0.029f, -0.123f, generation_z_axis);
 
                     lane1 = 1;
                     lane2 = 1;
@@ -797,9 +784,9 @@ public class SpawnObstacleScript : MonoBehaviour
                 }
                 else
                 {
-                    GameObject ladooObject = GameObject.Instantiate(RediObstacle) as GameObject;
-                    var myObjectTransform = ladooObject.transform.position;
-                    ladooObject.transform.position = new Vector3(GetLaneAxis(), myObjectTransform.y, generation_z_axis);
+                    GameObject spawnedObject = GameObject.Instantiate(RediObstacle) as GameObject;
+                    var spawnedPosition = spawnedObject.transform.position;
+                    spawnedObject.transform.position = new Vector3(GetLaneAxis(), spawnedPosition.y, generation_z_axis);
 
                     // Only one lane is used here, so "3lanes" stays "no" and the other lanes
                     // remain for the second call and the third column.
@@ -809,59 +796,58 @@ public class SpawnObstacleScript : MonoBehaviour
             }
             else if (randomObjectsToSpawn == 3)
             {
-                GameObject ladooObject = GameObject.Instantiate(boriEscape) as GameObject;
-                var myObjectTransform = ladooObject.transform.position;
-                ladooObject.transform.position = new Vector3(GetLaneAxis(), myObjectTransform.y, generation_z_axis);
+                GameObject spawnedObject = GameObject.Instantiate(boriEscape) as GameObject;
+                var spawnedPosition = spawnedObject.transform.position;
+                spawnedObject.transform.position = new Vector3(GetLaneAxis(), spawnedPosition.y, generation_z_axis);
 
                 lanesLeft = lanesLeft - 1;
                 canEscape = true;
             }
             else if (randomObjectsToSpawn == 4)
             {
-                GameObject ladooObject = GameObject.Instantiate(BarrierLowObstacle) as GameObject;
-                var myObjectTransform = ladooObject.transform.position;
-                ladooObject.transform.position = new Vector3(GetLaneAxis(), myObjectTransform.y, generation_z_axis);
+                GameObject spawnedObject = GameObject.Instantiate(BarrierLowObstacle) as GameObject;
+                var spawnedPosition = spawnedObject.transform.position;
+                spawnedObject.transform.position = new Vector3(GetLaneAxis(), spawnedPosition.y, generation_z_axis);
                 lanesLeft = lanesLeft - 1;
                 canEscape = true;
             }
             else if (randomObjectsToSpawn == 5 || randomObjectsToSpawn == 6)
             {
-                GameObject ladooObject = GameObject.Instantiate(BarrierHighObstacle) as GameObject;
-                var myObjectTransform = ladooObject.transform.position;
-                ladooObject.transform.position = new Vector3(GetLaneAxis(), myObjectTransform.y, generation_z_axis);
+                GameObject spawnedObject = GameObject.Instantiate(BarrierHighObstacle) as GameObject;
+                var spawnedPosition = spawnedObject.transform.position;
+                spawnedObject.transform.position = new Vector3(GetLaneAxis(), spawnedPosition.y, generation_z_axis);
                 lanesLeft = lanesLeft - 1;
                 canEscape = true;
             }
             else if (randomObjectsToSpawn == 7 || randomObjectsToSpawn == 8 || randomObjectsToSpawn == 11)
             {
-                GameObject ladooObject = GameObject.Instantiate(BarrierLowObstacle) as GameObject;
-                var myObjectTransform = ladooObject.transform.position;
-                ladooObject.transform.position = new Vector3(GetLaneAxis(), myObjectTransform.y, generation_z_axis);
+                GameObject spawnedObject = GameObject.Instantiate(BarrierLowObstacle) as GameObject;
+                var spawnedPosition = spawnedObject.transform.position;
+                spawnedObject.transform.position = new Vector3(GetLaneAxis(), spawnedPosition.y, generation_z_axis);
                 lanesLeft = lanesLeft - 1;
                 canEscape = true;
             }
             else if (randomObjectsToSpawn == 10 || randomObjectsToSpawn == 12)
             {
-                GameObject ladooObject = GameObject.Instantiate(RediSideObstacle) as GameObject;
-                var myObjectTransform = ladooObject.transform.position;
-                ladooObject.transform.position = new Vector3(GetLaneAxis(), -0.1255f, generation_z_axis);
+                GameObject spawnedObject = GameObject.Instantiate(RediSideObstacle) as GameObject;
+                spawnedObject.transform.position = new Vector3(GetLaneAxis(), -0.1255f, generation_z_axis);
                 lanesLeft = lanesLeft - 1;
                 canEscape = true;
             }
             else if (randomObjectsToSpawn == 9 || randomObjectsToSpawn == 13)
             {
-                GameObject ladooObject = GameObject.Instantiate(boriEscape) as GameObject;
-                var myObjectTransform = ladooObject.transform.position;
-                ladooObject.transform.position = new Vector3(GetLaneAxis(), myObjectTransform.y, generation_z_axis);
+                GameObject spawnedObject = GameObject.Instantiate(boriEscape) as GameObject;
+                var spawnedPosition = spawnedObject.transform.position;
+                spawnedObject.transform.position = new Vector3(GetLaneAxis(), spawnedPosition.y, generation_z_axis);
 
                 lanesLeft = lanesLeft - 1;
                 canEscape = true;
             }
             else if (randomObjectsToSpawn >= 14)
             {
-                GameObject ladooObject = GameObject.Instantiate(pranthas) as GameObject;
-                var myObjectTransform = ladooObject.transform.position;
-                ladooObject.transform.position = new Vector3(GetLaneAxis(), myObjectTransform.y, generation_z_axis);
+                GameObject spawnedObject = GameObject.Instantiate(pranthas) as GameObject;
+                var spawnedPosition = spawnedObject.transform.position;
+                spawnedObject.transform.position = new Vector3(GetLaneAxis(), spawnedPosition.y, generation_z_axis);
 
                 lanesLeft = lanesLeft - 1;
                 canEscape = true;
