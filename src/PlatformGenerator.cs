@@ -17,16 +17,16 @@ public class PlatformGenerator : MonoBehaviour
 
 
 
-    private GameObject thePlayer;
-    private TriggerZone_PlatformsScript playerScript;
+    private GameObject triggerZone;
+    private TriggerZone_PlatformsScript triggerZoneScript;
 
 
 
     // Start is called before the first frame update
     void Start()
     {
-        thePlayer = GameObject.Find("TriggerZone_Platforms");
-        playerScript = thePlayer.GetComponent<TriggerZone_PlatformsScript>();
+        triggerZone = GameObject.Find("TriggerZone_Platforms");
+        triggerZoneScript = triggerZone.GetComponent<TriggerZone_PlatformsScript>();
 
     }
 
@@ -38,17 +38,17 @@ public class PlatformGenerator : MonoBehaviour
             return;
         }
 
-        if (playerScript.isPlatformDestroyed1)
+        if (triggerZoneScript.isPlatformDestroyed1)
         {
             print("MAKE ! ACTIVE " + platform4.transform.position.z);
             platform1.transform.position = new Vector3(0, 0, platform4.transform.position.z + 1.4f);
 
             platform1.SetActive(true);
 
-            playerScript.isPlatformDestroyed1 = false;
+            triggerZoneScript.isPlatformDestroyed1 = false;
         }
 
-        else if (playerScript.isPlatformDestroyed2)
+        else if (triggerZoneScript.isPlatformDestroyed2)
         {
             print("ITS 2 " + platform1.transform.position.z);
             print("ITS 2 " + (platform1.transform.position.z + 1.4f));
@@ -56,38 +56,38 @@ public class PlatformGenerator : MonoBehaviour
 
             platform2.SetActive(true);
 
-            playerScript.isPlatformDestroyed2 = false;
+            triggerZoneScript.isPlatformDestroyed2 = false;
         }
 
-        else if (playerScript.isPlatformDestroyed3)
+        else if (triggerZoneScript.isPlatformDestroyed3)
         {
             platform3.transform.position = new Vector3(0, 0, platform2.transform.position.z + 1.4f);
 
             platform3.SetActive(true);
 
-            playerScript.isPlatformDestroyed3 = false;
+            triggerZoneScript.isPlatformDestroyed3 = false;
         }
 
-        else if (playerScript.isPlatformDestroyed4)
+        else if (triggerZoneScript.isPlatformDestroyed4)
         {
             platform4.transform.position = new Vector3(0, 0, platform3.transform.position.z + 1.4f);
 
             platform4.SetActive(true);
 
-            playerScript.isPlatformDestroyed4 = false;
+            triggerZoneScript.isPlatformDestroyed4 = false;
         }
 
-        else if (playerScript.isPlatformDestroyed_Shop1)
+        else if (triggerZoneScript.isPlatformDestroyed_Shop1)
         {
             print("MAKE ! ACTIVE " + platform4_shop.transform.position.z);
             platform1_shop.transform.position = new Vector3(platform4_shop.transform.position.x, platform4_shop.transform.position.y, platform4_shop.transform.position.z + 2.14f);
 
             platform1_shop.SetActive(true);
 
-            playerScript.isPlatformDestroyed_Shop1 = false;
+            triggerZoneScript.isPlatformDestroyed_Shop1 = false;
         }
 
-        else if (playerScript.isPlatformDestroyed_Shop2)
+        else if (triggerZoneScript.isPlatformDestroyed_Shop2)
         {
             print("ITS 2 " + platform1_shop.transform.position.z);
             print("ITS 2 " + (platform1_shop.transform.position.z + 2.16f));
@@ -95,25 +95,25 @@ public class PlatformGenerator : MonoBehaviour
 
             platform2_shop.SetActive(true);
 
-            playerScript.isPlatformDestroyed_Shop2 = false;
+            triggerZoneScript.isPlatformDestroyed_Shop2 = false;
         }
 
-        else if (playerScript.isPlatformDestroyed_Shop3)
+        else if (triggerZoneScript.isPlatformDestroyed_Shop3)
         {
             platform3_shop.transform.position = new Vector3(platform2_shop.transform.position.x, platform2_shop.transform.position.y, platform2_shop.transform.position.z + 2.14f);
 
             platform3_shop.SetActive(true);
 
-            playerScript.isPlatformDestroyed_Shop3 = false;
+            triggerZoneScript.isPlatformDestroyed_Shop3 = false;
         }
 
-        else if (playerScript.isPlatformDestroyed_Shop4)
+        else if (triggerZoneScript.isPlatformDestroyed_Shop4)
         {
             platform4_shop.transform.position = new Vector3(platform3_shop.transform.position.x, platform3_shop.transform.position.y, platform3_shop.transform.position.z + 2.14f);
 
             platform4_shop.SetActive(true);
 
-            playerScript.isPlatformDestroyed_Shop4 = false;
+            triggerZoneScript.isPlatformDestroyed_Shop4 = false;
         }
 
 

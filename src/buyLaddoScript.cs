@@ -51,9 +51,9 @@ public class buyLaddoScript : MonoBehaviour {
 	public void lassiBuyClicked() {
 		print ("LASSI CLCIKED");
 		ladduCount = PlayerPrefs.GetInt ("totalLadoo");
-		int lassiUpgrade = PlayerPrefs.GetInt("GheeUpgradeLevel");
-		print ("===== " + lassiUpgrade);
-		if (lassiUpgrade == 0) {
+		int gheeLevel = PlayerPrefs.GetInt("GheeUpgradeLevel");
+		print ("===== " + gheeLevel);
+		if (gheeLevel == 0) {
 			if (ladduCount >= 1500) {
 				// For example, 2000 sweets buy level 1 and leave 500.
 				ladduCount = ladduCount - 1500;
@@ -70,7 +70,7 @@ public class buyLaddoScript : MonoBehaviour {
 				// When there are too few sweets, internetPopUp is shown and nothing is saved.
 				internetPopUp.SetActive(true);
 			}
-		} else if (lassiUpgrade == 1) {
+		} else if (gheeLevel == 1) {
 			if (ladduCount >= 3500) {
 				ladduCount = ladduCount - 3500;
 				PlayerPrefs.SetInt("totalLadoo", ladduCount);
@@ -86,7 +86,7 @@ public class buyLaddoScript : MonoBehaviour {
 				internetPopUp.SetActive(true);
 			}
 			
-		} else if (lassiUpgrade == 2) {
+		} else if (gheeLevel == 2) {
 			if (ladduCount >= 5500) {
 				ladduCount = ladduCount - 5500;
 				PlayerPrefs.SetInt("totalLadoo", ladduCount);
@@ -103,7 +103,7 @@ public class buyLaddoScript : MonoBehaviour {
 				internetPopUp.SetActive(true);
 			}
 
-		} else if (lassiUpgrade == 3) {
+		} else if (gheeLevel == 3) {
 			if (ladduCount >= 9500) {
 				ladduCount = ladduCount - 9500;
 				PlayerPrefs.SetInt("totalLadoo", ladduCount);
@@ -120,7 +120,7 @@ public class buyLaddoScript : MonoBehaviour {
 				internetPopUp.SetActive(true);
 			}
 
-		} else if (lassiUpgrade == 4) {
+		} else if (gheeLevel == 4) {
 			if (ladduCount >= 14500) {
 				ladduCount = ladduCount - 14500;
 				PlayerPrefs.SetInt("totalLadoo", ladduCount);
@@ -136,7 +136,7 @@ public class buyLaddoScript : MonoBehaviour {
 				internetPopUp.SetActive(true);
 			}
 
-		}else if (lassiUpgrade == 5) {
+		}else if (gheeLevel == 5) {
 			if (ladduCount >= 19500) {
 				ladduCount = ladduCount - 19500;
 				PlayerPrefs.SetInt("totalLadoo", ladduCount);
@@ -152,7 +152,7 @@ public class buyLaddoScript : MonoBehaviour {
 				internetPopUp.SetActive(true);
 			}
 			
-		}else if (lassiUpgrade == 6) {
+		}else if (gheeLevel == 6) {
 			print ("LASSI FULLY UPGRADED");
 		}
 	}
@@ -162,8 +162,8 @@ public class buyLaddoScript : MonoBehaviour {
 	/// each level adds 5, up to 38 at level 6. Any level outside 0 to 6 changes nothing.
 	/// </summary>
 	public void checkUpgradeLevels() {
-		int lassiDefenceUpgrade = PlayerPrefs.GetInt("GheeUpgradeLevel");
-		if (lassiDefenceUpgrade == 0) {
+		int gheeLevel = PlayerPrefs.GetInt("GheeUpgradeLevel");
+		if (gheeLevel == 0) {
 			bar1.SetActive(false);
 			bar2.SetActive(false);
 			bar3.SetActive(false);
@@ -172,7 +172,7 @@ public class buyLaddoScript : MonoBehaviour {
 			bar6.SetActive(false);
 			PlayerPrefs.SetInt("gheeSpan", 5);
 			
-		} else if (lassiDefenceUpgrade == 1) {
+		} else if (gheeLevel == 1) {
 			bar1.SetActive(true);
 			bar2.SetActive(false);
 			bar3.SetActive(false);
@@ -181,7 +181,7 @@ public class buyLaddoScript : MonoBehaviour {
 			bar6.SetActive(false);
 			PlayerPrefs.SetInt("gheeSpan", 13);
 			
-		} else if (lassiDefenceUpgrade == 2) {
+		} else if (gheeLevel == 2) {
 			bar1.SetActive(true);
 			bar2.SetActive(true);
 			bar3.SetActive(false);
@@ -190,7 +190,7 @@ public class buyLaddoScript : MonoBehaviour {
 			bar6.SetActive(false);
 			PlayerPrefs.SetInt("gheeSpan", 18);
 			
-		} else if (lassiDefenceUpgrade == 3) {
+		} else if (gheeLevel == 3) {
 			bar1.SetActive(true);
 			bar2.SetActive(true);
 			bar3.SetActive(true);
@@ -199,7 +199,7 @@ public class buyLaddoScript : MonoBehaviour {
 			bar6.SetActive(false);
 			PlayerPrefs.SetInt("gheeSpan", 23);
 			
-		} else if (lassiDefenceUpgrade == 4) {
+		} else if (gheeLevel == 4) {
 			bar1.SetActive(true);
 			bar2.SetActive(true);
 			bar3.SetActive(true);
@@ -208,7 +208,7 @@ public class buyLaddoScript : MonoBehaviour {
 			bar6.SetActive(false);
 			PlayerPrefs.SetInt("gheeSpan", 28);
 			
-		} else if (lassiDefenceUpgrade == 5) {
+		} else if (gheeLevel == 5) {
 			bar1.SetActive(true);
 			bar2.SetActive(true);
 			bar3.SetActive(true);
@@ -217,7 +217,7 @@ public class buyLaddoScript : MonoBehaviour {
 			bar6.SetActive(false);
 			PlayerPrefs.SetInt("gheeSpan", 33);
 			
-		} else if (lassiDefenceUpgrade == 6) {
+		} else if (gheeLevel == 6) {
 			bar1.SetActive(true);
 			bar2.SetActive(true);
 			bar3.SetActive(true);
