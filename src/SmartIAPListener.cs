@@ -156,8 +156,8 @@ public class SmartIAPListener : MonoBehaviour
 
         else if (receipt.sku == "com.prantha")
         {
-            int increasedLadoo = 1000;
-            PlayerPrefs.SetInt("pranthaCount", PlayerPrefs.GetInt("pranthaCount") + increasedLadoo);
+            int increasedPrantha = 1000;
+            PlayerPrefs.SetInt("pranthaCount", PlayerPrefs.GetInt("pranthaCount") + increasedPrantha);
             PlayerPrefs.SetString("iapDone", "yes");
 
         }
